@@ -51,11 +51,11 @@ public class TimeRequiredScript : MonoBehaviour {
 	}
 	void Dia()
 	{
-		
+		timeCanvas.SetActive (true);
 	}
 	void DiaOff()
 	{
-		
+		timeCanvas.SetActive (false);
 	}
 
 }

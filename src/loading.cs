@@ -28,9 +28,10 @@ public class loading : MonoBehaviour {
 		async = SceneManager.LoadSceneAsync(4);
         
 		async.allowSceneActivation = true;
-        while (async.isDone)
+        while (!async.isDone)
         {
-            FillBar.value = async.progress / 100;
+            FillBar.value = async.progress;
+            yield return null;
         }
 
         if (async.progress == 0.9f)

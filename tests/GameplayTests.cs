@@ -185,6 +185,16 @@ public class GameplayTests : Play {
 	}
 
 	[Fact]
+	public void TimerCountsDownAndFails() {
+		Assert.Contains("timerLabel: 3:30", Level(4));
+		Run("levelManager.Objective_Ok");
+		Assert.Contains("+timeCanvas", Run("wait 1"));
+		Assert.Contains("-timeCanvas", Run("wait 6"));
+		Assert.DoesNotContain("+levelfailedtext", Run("wait 203"));
+		Assert.Contains("+levelfailedtext", Run("wait 2"));
+	}
+
+	[Fact]
 	public void AnimalMovesForward() {
 		Level(0);
 		Run("levelManager.Objective_Ok", "set MoveAnimal.Speed 2", "wait 1");

@@ -63,4 +63,11 @@ public class MenuTests : Play {
 		Assert.Contains("scene 3", Run("LevelChange.LevelChanging 3"));
 		Assert.Equal(3, PlayerPrefs.GetInt("currentlevel"));
 	}
+
+	[Fact]
+	public void LoadingBarFollowsTheLoad() {
+		Run("SceneChange.Play");
+		Assert.Contains("+LoadScreen", Run("LevelChange.LevelChanging 4"));
+		Assert.Contains("FillBar: 0.25\nFillBar: 0.5\nFillBar: 0.75\nscene 4", Run("wait 1"));
+	}
 }
