@@ -135,18 +135,20 @@ public class Host {
 	void Build(int scene) {
 		var console = Console.Out;
 		Console.SetOut(TextWriter.Null);
-		objects.Clear();
-		named.Clear();
-		SceneManager.next = null;
-		SceneManager.operation = null;
-		Application.loadedLevel = scene;
-		foreach (var script in Scenes[scene].Split(' ')) Make(script, TypeNamed(script));
-		for (int i = 0; i < objects.Count; i++)
-			foreach (var script in objects[i].GetComponents<MonoBehaviour>().Where(s => s.GetType().Assembly == typeof(levelManager).Assembly))
-				foreach (var field in script.GetType().GetFields().Where(f => f.GetValue(script) == null))
-					field.SetValue(script, Fill(field.FieldType, field.Name, false));
-		named.GetValueOrDefault("Fillbar")?.GetComponent<Image>()?.fillAmount = 0;
-		Console.SetOut(console);
+		try {
+			objects.Clear();
+			named.Clear();
+			SceneManager.next = null;
+			SceneManager.operation = null;
+			Application.loadedLevel = scene;
+			foreach (var script in Scenes[scene].Split(' ')) Make(script, TypeNamed(script));
+			for (int i = 0; i < objects.Count; i++)
+				foreach (var script in objects[i].GetComponents<MonoBehaviour>().Where(s => s.GetType().Assembly == typeof(levelManager).Assembly))
+					foreach (var field in script.GetType().GetFields().Where(f => f.GetValue(script) == null))
+						field.SetValue(script, Fill(field.FieldType, field.Name, false));
+			named.GetValueOrDefault("Fillbar")?.GetComponent<Image>()?.fillAmount = 0;
+		}
+		finally { Console.SetOut(console); }
 		Console.WriteLine($"scene {scene} {SceneManager.scenes[scene]}");
 		Each(null);
 	}
