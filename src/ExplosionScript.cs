@@ -12,9 +12,9 @@ public class ExplosionScript : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// The Once flag makes the explosion fire only once.
-		if(GetComponent<Rigidbody>().velocity.x >= 9)
+		if(GetComponent<Rigidbody>().velocity.x >= 9 || GetComponent<Rigidbody>().velocity.x <= -9)
         {
-            if(GetComponent<Rigidbody>().velocity.x >= -9 && Once == false)
+            if(Once == false)
             {
                 Once = true;
                 Box.SetActive(true);

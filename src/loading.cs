@@ -34,7 +34,7 @@ public class loading : MonoBehaviour {
             yield return null;
         }
 
-        if (async.progress == 0.9f)
+        if (async.progress >= 0.9f)
         {
             FillBar.value = 1;
             async.allowSceneActivation = true;
