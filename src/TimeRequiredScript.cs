@@ -15,7 +15,7 @@ public class TimeRequiredScript : MonoBehaviour {
 
 	private int minutes;
 	private int seconds;
-	private int time2;
+	private int secondsLeft;
 
 	// Use this for initialization
 	void Start () {
@@ -32,17 +32,17 @@ public class TimeRequiredScript : MonoBehaviour {
 			if (islevelfailed == false) {
 				time -= Time.deltaTime;
 
-				minutes = time2 / 60;
-				seconds = time2 % 60;
+				minutes = secondsLeft / 60;
+				seconds = secondsLeft % 60;
 			}
 
-			if (time2 >= 0 && islevelfailed == false) {
-				time2 = (int)time;
+			if (secondsLeft >= 0 && islevelfailed == false) {
+				secondsLeft = (int)time;
 
 				timerLabel.text = string.Format ("{0:0}:{1:00}", minutes, seconds);
 			}
 
-			if (time2 < 0 && islevelfailed == false) {
+			if (secondsLeft < 0 && islevelfailed == false) {
 				islevelfailed = true;
 				levelfailedtext.SetActive (true);
 
